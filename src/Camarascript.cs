@@ -13,6 +13,10 @@ public class Camarascript : MonoBehaviour
 
     void Update()
     {
+        if (target == null)
+        {
+            return;
+        }
         // Z stays at -10 so the camera sits in front of the 2D scene; the offset lifts the view
         // above the target.
         Vector3 newPos = new Vector3(target.position.x, target.position.y + Verschiebungoben, -10f);

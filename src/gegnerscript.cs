@@ -27,6 +27,10 @@ public class gegnerscript : MonoBehaviour
             currentRotation.z = 0; // Nur die Z-Rotation des GameObjekts resetten
             transform.eulerAngles = currentRotation;
         }
+        if (playerTransform == null)
+        {
+            return;
+        }
         // Once chasing starts it never stops. The enemy moves only along x and stays put when both
         // x values match exactly.
         if (isChasing)

@@ -10,13 +10,10 @@ public class todesscript : MonoBehaviour
     }
 
 
-    /// <summary>
-    /// Once isdead is set, Play is called every frame, so the sound restarts each frame.
-    /// </summary>
     void Update()
     {
         Debug.Log("updte");
-        if (isdead)
+        if (isdead && !death.isPlaying)
         {
             Debug.Log("tod");
             death.Play();

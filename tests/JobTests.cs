@@ -99,6 +99,8 @@ public class JobTests
         Assert.True(p.GameOver.activeSelf);
         Assert.Null(GameObject.FindGameObjectWithTag("Player"));
         Assert.True(p.tod.death.isPlaying);
+        Play("", 2);
+        Assert.True(p.tod.death.time > 0);
     }
 
     [Fact]

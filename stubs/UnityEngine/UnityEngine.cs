@@ -137,7 +137,8 @@ namespace UnityEngine
     public class AudioSource : Component
     {
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+        public float time;
+        public void Play() => (isPlaying, time) = (true, 0);
     }
 
     public class Rigidbody2D : Component
@@ -195,6 +196,7 @@ namespace UnityEngine
             fresh.ForEach(c => c.Call("Start"));
             Parts().ForEach(c => c.Call("FixedUpdate"));
             Step(deltaTime);
+            Parts().OfType<AudioSource>().Where(a => a.isPlaying).ToList().ForEach(a => a.time += deltaTime);
             Parts().ForEach(c => c.Call("Update"));
         }
 
